@@ -16,7 +16,7 @@ namespace XMLWriter
 			WriteRecursive(basePath, root, doc);
 
 			doc.Add(root);
-			doc.Save(basePath + "\\Widget.xml");
+			doc.Save(Path.Combine(basePath, "Widget.xml"));
 		}
 
 		private static void WriteRecursive(string basePath, XElement root, XDocument doc)
