@@ -10,7 +10,7 @@ namespace XMLWriter
 		{
 			string basePath = Directory.GetCurrentDirectory();
 
-			XDocument doc = new XDocument(new XDeclaration("1.0", "utf-8", "true"));
+			XDocument doc = new XDocument(new XDeclaration("1.0", "utf-8", "yes"));
 			XElement root = new XElement("Widget");
 
 			WriteRecursive(basePath, root, doc);

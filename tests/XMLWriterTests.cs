@@ -20,8 +20,9 @@ public class XMLWriterTests
 			Process.Start(new ProcessStartInfo("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, "XMLWriter.dll") }) { WorkingDirectory = basePath }).WaitForExit();
 		}
 
-		XElement root = XDocument.Load(Path.Combine(basePath, "Widget.xml")).Root;
-		Assert.Equal("<Widget><File>a.txt</File><_x0031__x0020_img><File>c.png</File></_x0031__x0020_img></Widget>", root.ToString(SaveOptions.DisableFormatting));
+		XDocument doc = XDocument.Load(Path.Combine(basePath, "Widget.xml"));
+		Assert.Equal("yes", doc.Declaration.Standalone);
+		Assert.Equal("<Widget><File>a.txt</File><_x0031__x0020_img><File>c.png</File></_x0031__x0020_img></Widget>", doc.Root.ToString(SaveOptions.DisableFormatting));
 		Directory.Delete(basePath, true);
 	}
 }
