@@ -25,7 +25,7 @@ namespace XMLWriter
 			{
 				FileInfo info = new FileInfo(entry);
 
-				if (info.Extension == ".exe" || info.Name == "Widget.xml")
+				if (info.Extension.ToLowerInvariant() == ".exe" || info.Name == "Widget.xml")
 				{
 					continue;
 				}

@@ -11,7 +11,7 @@ public class XMLWriterTests
 	{
 		string basePath = Directory.CreateTempSubdirectory().FullName;
 		File.WriteAllText(Path.Combine(basePath, "a.txt"), "");
-		File.WriteAllText(Path.Combine(basePath, "b.exe"), "");
+		File.WriteAllText(Path.Combine(basePath, "b.EXE"), "");
 		Directory.CreateDirectory(Path.Combine(basePath, "1 img"));
 		File.WriteAllText(Path.Combine(basePath, "1 img", "c.png"), "");
 
