@@ -36,10 +36,10 @@ namespace XMLWriter
 			foreach (string directory in Directory.GetDirectories(basePath))
 			{
 				string name = XmlConvert.EncodeLocalName(Path.GetFileName(directory));
-				XElement dr = new XElement(name);
-				root.Add(dr);
+				XElement child = new XElement(name);
+				root.Add(child);
 
-				WriteRecursive(directory, dr, doc);
+				WriteRecursive(directory, child, doc);
 			}
 		}
 	}
